@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum LimbType {Head, Torso, LArm, RArm, LLeg, RLeg} // body parts
