@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelLoader : MonoBehaviour 
+{
+	public bool LevelPlay;
+	public int CurrentLevel;
+}

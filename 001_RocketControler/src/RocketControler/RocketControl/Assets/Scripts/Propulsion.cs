@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Propulsion : MonoBehaviour 
+{
+	public float boostSpeed;
+	public bool disableBoost;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StateMachine : MonoBehaviour 
+{
+	public bool dead;
+}
