@@ -45,8 +45,7 @@ public class TimeCon : MonoBehaviour
 
 			Time.timeScale = curTime;
 
-			float fixedTime = curTime * 0.02f;
-			Time.fixedDeltaTime = fixedTime;
+			Time.fixedDeltaTime = curTime * 0.02f;
 		}
 
 	}
@@ -76,8 +75,7 @@ public class TimeCon : MonoBehaviour
 		timeModify = false;
 		Time.timeScale = 1.0f;
 
-		float fixedTime = Time.timeScale * 0.02f;
-		Time.fixedDeltaTime = fixedTime;
+		Time.fixedDeltaTime = Time.timeScale * 0.02f;
 	}
 
 
