@@ -48,9 +48,9 @@ public class TutorialCon : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		GameObject gyCon = GameObject.Find ("Controls");
-		gyroCon = gyCon.GetComponent<GyroControls> ();
-		touchCon = gyCon.GetComponent<TouchControls> ();
+		GameObject controls = GameObject.Find ("Controls");
+		gyroCon = controls.GetComponent<GyroControls> ();
+		touchCon = controls.GetComponent<TouchControls> ();
 
 		settings = GameObject.Find ("Settings").GetComponent<Settings> ();
 
